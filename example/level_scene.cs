@@ -57,7 +57,8 @@ public class level_scene
             return null;
         }
         var panel = action == "day" ? manager.panal_day : action == "evening" ? manager.panal_evening : action == "night" ? manager.panal_night : null;
-        var script = new MonoBehaviour[] { manager, sound, wheel }.FirstOrDefault(s => button(s, action) != null);
+        var click = new MonoBehaviour[] { manager, sound, wheel }.Select(s => (script: s, method: button(s, action)))
+            .FirstOrDefault(c => c.method != null);
         if (panel != null)
         {
             // A stage button opens its group and swaps the back buttons, the reverse of back_level.
@@ -69,9 +70,9 @@ public class level_scene
         {
             Engine.press(KeyCode.Escape);
         }
-        else if (script != null)
+        else if (click.method != null)
         {
-            button(script, action).Invoke(script, null);
+            click.method.Invoke(click.script, null);
         }
         else
         {

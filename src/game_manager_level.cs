@@ -53,7 +53,7 @@ public class game_manager_level : MonoBehaviour
 
         // Defaults must be written before the check below reads them, so a fresh install shows
         // every overlay.
-        initlizePlayerPrafrance();
+        initializePlayerPrefs();
         LockOrUnlockCheck();
     }
     void Update()
@@ -417,7 +417,7 @@ public class game_manager_level : MonoBehaviour
     /// Writes 0 only for keys that do not exist yet, so saved unlock progress is never overwritten.
     /// This also gives "level_play" a value of 0 before any level is chosen.
     /// </summary>
-    private void initlizePlayerPrafrance()
+    private void initializePlayerPrefs()
     {
         if (!PlayerPrefs.HasKey("load_2"))
         {

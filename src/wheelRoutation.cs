@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class wheelRoutation : MonoBehaviour
 {
-    public wheelRoutation() { }
-    
     void Start()
     {
         
